@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DeadChallengePanel : MonoBehaviour {
+
+    public void ZapniPanel()
+    {
+        gameObject.SetActive(true);
+    }
+
+    public void HrajZnova()
+    {
+        Application.LoadLevel(Application.loadedLevel);
+    }
+
+}

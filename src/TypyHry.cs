@@ -1,0 +1,10 @@
+namespace TypyHry
+{
+    public enum Typ
+    {
+        classic,
+        challenge,
+        reversed,
+        darkness
+    }
+}
