@@ -39,10 +39,9 @@ public class Heart : MonoBehaviour
         string nastavenie = string.Empty;
 
         // Načítanie nastavení zo systémových nastavení
-            nastavenie = PlayerPrefs.GetString("systemSettings", string.Empty);
+            // A missing setting reads as "0000": a count of 0 at index 3.
+            nastavenie = PlayerPrefs.GetString("systemSettings", "0000");
 
-            // The saved string needs at least four characters with a digit at index 3, or
-            // Substring or int.Parse throws; the empty default fails this.
             int uberSrdiecko = int.Parse(nastavenie.Substring(3, 1));
 
             if (uberSrdiecko < 3)
