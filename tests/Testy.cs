@@ -209,6 +209,9 @@ public class Testy
         Assert.False(Najdi<Rigidbody2D>("Player").isKinematic);
         Posli("GameManager", "ZapniPanel");
         Assert.NotNull(GameObject.Find("PausePanel"));
+        Vystup(() => Input.keysDown.Add(KeyCode.Escape));
+        Assert.Null(GameObject.Find("PausePanel"));
+        Assert.False(Najdi<Rigidbody2D>("Player").isKinematic);
         Posli("GameManager", "NacitajMenu");
         Assert.Equal("scenaMenu", Application.loadedLevelName);
     }
@@ -348,6 +351,8 @@ public class Testy
             Umri();
             Cakaj(1.5f);
             Assert.NotNull(GameObject.Find("DeadChallengePanel"));
+            Posli("DeadChallengePanel", "HrajZnova");
+            Assert.Null(GameObject.Find("DeadChallengePanel"));
         }
     }
 
