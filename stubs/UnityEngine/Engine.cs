@@ -208,7 +208,8 @@ namespace UnityEngine
 
         public static void LoadLevel(int index) => next = index;
 
-        // One frame: a pending scene load, then Start, Update and LateUpdate of the live scripts.
+        // One frame: a pending scene load, then Start, Update and LateUpdate of the live scripts;
+        // a load asked for during the frame runs the next frame at once.
         public static void Step()
         {
             if (next is int index)
@@ -233,6 +234,8 @@ namespace UnityEngine
             Input.mouseDown = false;
             Input.keysDown.Clear();
             Input.touches.Clear();
+            if (next != null)
+                Step();
         }
     }
 
