@@ -46,7 +46,7 @@ public class NPrekazka : MonoBehaviour {
     {
         if(PlayerPrefs.GetInt("lightBulb", 0) == 0)
         {
-            switch (UnityEngine.Random.Range(0, 3))
+            switch (UnityEngine.Random.Range(0, 4))
             {
 
                 case 0: return Color.green;
@@ -63,7 +63,7 @@ public class NPrekazka : MonoBehaviour {
         }
         else
         {
-            switch (UnityEngine.Random.Range(0, 3))
+            switch (UnityEngine.Random.Range(0, 4))
             {
 
                 case 0: return new Color(.255f, .165f, 1f, 1f);
