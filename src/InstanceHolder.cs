@@ -10,7 +10,7 @@ public class InstanceHolder : MonoBehaviour {
     {
         for (int i = 0; i < polePrekazok.Length; i++)
         {
-            GameObject clone = (GameObject)Instantiate(polePrekazok[i], new Vector3(-10, -10, -10), new Quaternion());
+            GameObject clone = Instantiate(polePrekazok[i], new Vector3(-10, -10, -10), new Quaternion());
             clone.SetActive(false);
             listPrekazok.Add(clone);
         }

@@ -156,7 +156,7 @@ public class PlayerScript : MonoBehaviour
         Instantiate(efektSmrti, transform.position, transform.rotation);
 
 
-        GameObject z = (GameObject)(Instantiate(zapinac, transform.position, transform.rotation));
+        GameObject z = Instantiate(zapinac, transform.position, transform.rotation);
 
         z.GetComponent<SpustacReklamyAPanela>().OdosliReferencie(deadPanelScript, deadChallengePanel, koliznyRodic, gameObject, score);
 
