@@ -15,27 +15,27 @@ public class NDielPrekazky : MonoBehaviour {
         {
             Handheld.Vibrate();
 
-            GameObject temp = gameObject.transform.parent.gameObject;
+            GameObject rodic = gameObject.transform.parent.gameObject;
 
-            if (temp != null && temp.GetComponent<NPrekazka>() != null)
+            if (rodic != null && rodic.GetComponent<NPrekazka>() != null)
             {
-                other.GetComponent<PlayerScript>().Usmrtenie(temp);
+                other.GetComponent<PlayerScript>().Usmrtenie(rodic);
                 return;
             }
 
-            GameObject temp2 = gameObject.transform.parent.transform.parent.gameObject;
+            GameObject staryRodic = gameObject.transform.parent.transform.parent.gameObject;
 
-            if (temp2 != null && temp2.GetComponent<NPrekazka>() != null)
+            if (staryRodic != null && staryRodic.GetComponent<NPrekazka>() != null)
             {
-                other.GetComponent<PlayerScript>().Usmrtenie(temp2);
+                other.GetComponent<PlayerScript>().Usmrtenie(staryRodic);
                 return;
             }
 
-            GameObject temp3 = gameObject.transform.parent.transform.parent.transform.parent.gameObject;
+            GameObject praRodic = gameObject.transform.parent.transform.parent.transform.parent.gameObject;
 
-            if (temp3 != null && temp3.GetComponent<NPrekazka>() != null)
+            if (praRodic != null && praRodic.GetComponent<NPrekazka>() != null)
             {
-                other.GetComponent<PlayerScript>().Usmrtenie(temp3);
+                other.GetComponent<PlayerScript>().Usmrtenie(praRodic);
             }
         }
         

@@ -123,13 +123,13 @@ public class NPrekazka : MonoBehaviour {
         {
             hlavneCasti[i].color = farbaPrekazky;
         }
-        int pomocni = 0;
+        int indexFarby = 0;
         for (int i = 0; i < okrajoveCasti.Length; i++)
         {
-            okrajoveCasti[i].color = listFarieb[pomocni];
-            if(pomocni++ == 2)
+            okrajoveCasti[i].color = listFarieb[indexFarby];
+            if(indexFarby++ == 2)
             {
-                pomocni = 0;
+                indexFarby = 0;
             }
         }
     }

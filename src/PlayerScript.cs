@@ -156,9 +156,9 @@ public class PlayerScript : MonoBehaviour
         Instantiate(efektSmrti, transform.position, transform.rotation);
 
 
-        GameObject z = Instantiate(zapinac, transform.position, transform.rotation);
+        GameObject spustac = Instantiate(zapinac, transform.position, transform.rotation);
 
-        z.GetComponent<SpustacReklamyAPanela>().OdosliReferencie(deadPanelScript, deadChallengePanel, koliznyRodic, gameObject, score);
+        spustac.GetComponent<SpustacReklamyAPanela>().OdosliReferencie(deadPanelScript, deadChallengePanel, koliznyRodic, gameObject, score);
 
         ZistiCiZobrazimBaner();
 
@@ -194,9 +194,9 @@ public class PlayerScript : MonoBehaviour
         }
         else
         {
-            int pomocniCitac = PlayerPrefs.GetInt("banner", 0);
-            pomocniCitac++;
-            PlayerPrefs.SetInt("banner", pomocniCitac);
+            int citacBannera = PlayerPrefs.GetInt("banner", 0);
+            citacBannera++;
+            PlayerPrefs.SetInt("banner", citacBannera);
         }
 
         Debug.Log(PlayerPrefs.GetInt("banner") + " je hodnota bannera");

@@ -150,9 +150,9 @@ public class RuletaPanelScript : MonoBehaviour {
 
     public void PripocitajHviezdy(int pocet)
     {
-        int pocetHviezc = PlayerPrefs.GetInt("pocetHviezd", 0);
-        pocetHviezc += pocet;
-        PlayerPrefs.SetInt("pocetHviezd", pocetHviezc);
+        int pocetHviezd = PlayerPrefs.GetInt("pocetHviezd", 0);
+        pocetHviezd += pocet;
+        PlayerPrefs.SetInt("pocetHviezd", pocetHviezd);
         PlayerPrefs.Save();
         ruletaWinPanel.ZapniMa(pocet);
     }
