@@ -43,7 +43,7 @@ public static class Sceny
 
     static GameObject Kopia(GameObject prefab, string meno)
     {
-        GameObject kopia = Object.Instantiate(prefab, new Vector3(0, 0, 0), new Quaternion());
+        GameObject kopia = Object.Instantiate(prefab, Vector3.zero, new Quaternion());
         kopia.name = meno;
         return kopia;
     }

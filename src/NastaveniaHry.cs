@@ -25,7 +25,7 @@ public class NastaveniaHry : MonoBehaviour {
 
         if(Application.loadedLevelName == "scenaHraDarkness")
         {
-            kamera.backgroundColor = new Color(0f, 0f, 0f, 0f);
+            kamera.backgroundColor = Color.clear;
         }
 
         if(typLevela == Typ.challenge || typLevela == Typ.darkness)
@@ -54,11 +54,11 @@ public class NastaveniaHry : MonoBehaviour {
         if (typLevela == Typ.challenge)
         {
             int aktualnaChallenge = PlayerPrefs.GetInt("aktualnaChallenge", 1) - 1;
-            Instantiate(poleObjektovChallenges[aktualnaChallenge], new Vector3(0, 0, 0), new Quaternion());
+            Instantiate(poleObjektovChallenges[aktualnaChallenge], Vector3.zero, new Quaternion());
         }else if(typLevela == Typ.reversed)
         {
             int aktualnaChallenge = PlayerPrefs.GetInt("aktualnaChallenge", 1) - 1;
-            Instantiate(poleObjektovChallenges[aktualnaChallenge], new Vector3(0, 0, 0), new Quaternion());
+            Instantiate(poleObjektovChallenges[aktualnaChallenge], Vector3.zero, new Quaternion());
         }
 
 

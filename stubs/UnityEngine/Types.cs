@@ -16,11 +16,15 @@ namespace UnityEngine
         public static Color red => new Color(1, 0, 0, 1);
         public static Color green => new Color(0, 1, 0, 1);
         public static Color blue => new Color(0, 0, 1, 1);
+        public static Color clear => new Color(0, 0, 0, 0);
     }
 
     public record struct Vector2(float x, float y);
 
-    public record struct Vector3(float x, float y, float z);
+    public record struct Vector3(float x, float y, float z)
+    {
+        public static Vector3 zero => new Vector3(0, 0, 0);
+    }
 
     public record struct Quaternion(Vector3 eulerAngles)
     {
