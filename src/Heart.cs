@@ -36,11 +36,9 @@ public class Heart : MonoBehaviour
     public void UberJednoSrdiecko() 
     { 
         
-        string nastavenie = string.Empty;
-
         // Načítanie nastavení zo systémových nastavení
             // A missing setting reads as "0000": a count of 0 at index 3.
-            nastavenie = PlayerPrefs.GetString("systemSettings", "0000");
+            string nastavenie = PlayerPrefs.GetString("systemSettings", "0000");
 
             int uberSrdiecko = int.Parse(nastavenie.Substring(3, 1));
 
@@ -49,10 +47,9 @@ public class Heart : MonoBehaviour
                 uberSrdiecko++;
             }
 
-            nastavenie = string.Empty;
             // Rebuilds the string as 3 random digits, the value, then 16 random digits, so the
             // value stays at index 3. It stays one digit because it never exceeds 3.
-            nastavenie = nastavenie +
+            nastavenie =
                 VratRetazecSNahCislami(3) +
                 uberSrdiecko +
                 VratRetazecSNahCislami(16);

@@ -54,8 +54,7 @@ public class PlayerScript : MonoBehaviour
 
     private void RequestInterstitial()
     {
-        string adUnitId;
-        adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+        string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
         // Initialize an InterstitialAd.
         interstitial = new InterstitialAd(adUnitId);
