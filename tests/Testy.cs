@@ -365,7 +365,7 @@ public class Testy
         Klik();
         Assert.Equal(0, Najdi<Rigidbody2D>("Player").gravityScale);
         Nacitaj("scenaHraDarkness");
-        Assert.Equal(Color.clear, Najdi<Camera>("Main Camera").backgroundColor);
+        Assert.Equal(new Color(0f, 0f, 0f, 0f), Najdi<Camera>("Main Camera").backgroundColor);
         Assert.Equal("Diffuse", Najdi<SpriteRenderer>("Hviezda").material.name);
         Klik();
         Assert.Equal(0, Najdi<Rigidbody2D>("Player").gravityScale);
